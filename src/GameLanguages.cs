@@ -20,10 +20,14 @@ public class GameLanguages : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Dictionary.Add throws on a duplicate key. The dictionaries are static, so running this Awake
-	/// a second time would throw.
+	/// The dictionaries are static and Dictionary.Add throws on a duplicate key, so they are emptied
+	/// first: Main can load again.
 	/// </summary>
 	void setDictionary () {
+		Spanish.Clear ();
+		English.Clear ();
+		Portuguese.Clear ();
+
 		// Español
 		Spanish.Add ("app_name", "Mandalas Para Colorear");
 		Spanish.Add ("boton_jugar", "Jugar");
@@ -54,9 +58,9 @@ public class GameLanguages : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This always returns null.
+	/// The string of the key in the language that Awake picked.
 	/// </summary>
 	public static string getField(string value){
-		return null;
+		return GameManager.Strings [value];
 	}
 }

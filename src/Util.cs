@@ -96,8 +96,7 @@ public class Util : MonoBehaviour {
 	public void animacion(GameObject go, string animation, int speed ){
 		if (go.GetComponent<Animation>() != null &&  go.animation [animation] != null) {
 			go.animation [animation].speed = speed;
-			// A positive speed starts at frame 0, and any speed below 1 starts from the end.
-			// Speeds between 0 and 1 start at the end but play forward.
+			// A positive speed starts at frame 0, and any other speed starts from the end.
 			go.animation [animation].normalizedTime = speed >= 1 ? 0 : 1;
 			go.animation.Play (animation);
 		}
@@ -106,7 +105,7 @@ public class Util : MonoBehaviour {
 	public void animacion(GameObject go, string animation, float speed ){
 		if (go.GetComponent<Animation>() != null &&  go.animation [animation] != null) {
 			go.animation [animation].speed = speed;
-			go.animation [animation].normalizedTime = speed >= 1f ? 0 : 1;
+			go.animation [animation].normalizedTime = speed > 0f ? 0 : 1;
 			go.animation.Play (animation);
 		}
 	}

@@ -192,6 +192,7 @@ public static class Escenas
 	{
 		GameObject a = objeto("Aviso", null, 0, 0);
 		sprite(a, 400, 300, new Color(1, 1, 0.8f), 101, "SuperGUI");
+		boton("Aceptar", a, 0, -1, a.AddComponent<Aviso>(), "aceptar");
 		return a;
 	}
 

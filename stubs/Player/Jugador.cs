@@ -95,14 +95,15 @@ public static class Jugador
 	public static bool clic(string nombre)
 	{
 		Boton b = UnityEngine.Object.FindObjectsOfType<Boton>().FirstOrDefault(b => (b.nombre ?? b.gameObject.name) == nombre);
-		if (!b) Console.WriteLine("no active button " + nombre);
-		else
+		if (!b)
 		{
-			try { b.destino.GetType().GetMethod(b.metodo).Invoke(b.destino, b.argumento ? new object[] { b.argumento } : null); }
-			catch (TargetInvocationException e) { Motor.fallo(b.metodo, e.InnerException); }
-			Motor.frame();
+			Console.WriteLine("no active button " + nombre);
+			return false;
 		}
-		return b;
+		try { b.destino.GetType().GetMethod(b.metodo).Invoke(b.destino, b.argumento ? new object[] { b.argumento } : null); }
+		catch (TargetInvocationException e) { Motor.fallo(b.metodo, e.InnerException); }
+		Motor.frame();
+		return true;
 	}
 
 	// The camera's screen, then each visible object: its name, colour, rectangle in pixels from the bottom-left, text.
