@@ -4,6 +4,34 @@ using Xunit;
 public class InicioTest
 {
 	[Fact]
+	public void ElSplashCargaMain()
+	{
+		Prueba.iniciar();
+		Motor.cargar("WelveRo");
+		Motor.esperar(5.8f);
+		Assert.Equal("WelveRo", Application.loadedLevelName);
+		Motor.esperar(0.4f);
+		Assert.Equal("Main", Application.loadedLevelName);
+
+		Motor.cargar("Solvenix");
+		Motor.esperar(1.9f);
+		Assert.Equal("Solvenix", Application.loadedLevelName);
+		Motor.esperar(0.2f);
+		Assert.Equal("Main", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void AlEmpezarPideLosAnunciosYRegistraLaPantalla()
+	{
+		Prueba.main();
+		string salida = Prueba.salida.ToString();
+		Assert.Contains("ads: banner ca-app-pub-0000000000000000/2222222222 SmartBanner created at Bottom", salida);
+		Assert.Contains("ads: banner ca-app-pub-0000000000000000/2222222222 shown", salida);
+		Assert.Contains("ads: interstitial ca-app-pub-0000000000000000/1111111111 loaded", salida);
+		Assert.Contains("analytics: screen Mandala Coloring Pages_Main", salida);
+	}
+
+	[Fact]
 	public void ElAvisoSeAceptaYElFondoBlancoSeDesvanece()
 	{
 		Prueba.iniciar();
