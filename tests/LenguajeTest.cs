@@ -11,12 +11,8 @@ public class LenguajeTest
 		Assert.Equal(GameManager.Language.Portugues, GameManager.idioma);
 		Assert.Equal("Jogar", GameManager.Strings["boton_jugar"]);
 		Assert.Equal("Pronto", GameLanguages.getField("boton_listo"));
-	}
 
-	[Fact]
-	public void OtroIdiomaDaIngles()
-	{
-		Prueba.iniciar(SystemLanguage.Unknown);
+		Motor.idioma = SystemLanguage.Unknown;
 		new GameObject("idiomas").AddComponent<GameLanguages>();
 		Assert.Equal(GameManager.Language.English, GameManager.idioma);
 		Assert.Equal("Play", GameManager.Strings["boton_jugar"]);

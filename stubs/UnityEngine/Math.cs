@@ -35,24 +35,25 @@ namespace UnityEngine
 
 	public struct Color
 	{
-		public float r, g, b, a;
+		internal float r, g, b, a;
 
-		public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
+		internal Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color white { get { return new Color(1, 1, 1); } }
 	}
 
 	public struct Rect
 	{
-		public float x, y, width, height;
+		internal float x, y, width, height;
 
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 	}
 
 	public struct Bounds
 	{
-		public Vector3 center, size;
+		internal Vector3 center;
+		public Vector3 size;
 
-		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+		internal Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
 		public Vector3 extents { get { return size / 2; } }
 		internal bool contiene(Vector2 p) { return System.Math.Abs(p.x - center.x) <= extents.x && System.Math.Abs(p.y - center.y) <= extents.y; }
 	}

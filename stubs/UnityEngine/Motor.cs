@@ -80,6 +80,7 @@ namespace UnityEngine
 			foreach (GameObject g in objetos.ToList()) eliminar(g);
 			rutinas.Clear(); invocaciones.Clear(); porDestruir.Clear();
 			nivel = numero;
+			Console.WriteLine("level: " + nombreNivel);
 			construyendo = true;
 			niveles[numero].Value();
 			construyendo = false;
@@ -95,9 +96,10 @@ namespace UnityEngine
 			Input.toques = toques;
 		}
 
+		// The frames of the seconds given, at 30 a second, or until the game quits.
 		public static void esperar(float segundos)
 		{
-			for (float fin = Time.time + segundos; Time.time < fin - 0.001f && !termino; ) frame();
+			for (int i = 0; i < System.Math.Round(segundos * 30) && !termino; i++) frame();
 		}
 
 		public static void frame()

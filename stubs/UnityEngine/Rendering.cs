@@ -101,7 +101,7 @@ namespace UnityEngine
 
 	public class Texture2D : Object
 	{
-		public int width, height;
+		internal int width, height;
 		Color[] pixeles;
 		internal Color[] mostrados;
 
