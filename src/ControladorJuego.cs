@@ -18,6 +18,7 @@ public class ControladorJuego : MonoBehaviour {
 	public GameObject esqueleto;
 	public byte[] capturaPantalla;
 	private string _path;
+	private Texture2D _captura;
 	public Vector3 escalaInicial;
     private Color _colorSeleccionado = Color.white;
     public bool habilitado = true;
@@ -67,7 +68,7 @@ public class ControladorJuego : MonoBehaviour {
 
 	void Update() {
 	
-		if (Input.GetKeyDown(KeyCode.Escape) && GameManager.atrasHabilitado && ControladorCamara.POSICION_ACTUAL == ControladorCamara.POSICION_JUEGO) {
+		if (Input.GetKeyDown(KeyCode.Escape) && GameManager.atrasHabilitado && ControladorCamara.cambiar && ControladorCamara.POSICION_ACTUAL == ControladorCamara.POSICION_JUEGO) {
             ControladorCategorias.instancia.inicializar();
             Instantiate(Resources.Load("Ads"));
             Destroy(modelo);
@@ -117,7 +118,6 @@ public void reiniciar(){
                 {
                     inicializar(GameManager.modelo);
                 }
-                Instantiate(Resources.Load("Ads"));
 
             }
         }
@@ -166,6 +166,11 @@ public void reiniciar(){
 			// size below to centre it.
 			Sprite sprite = Sprite.Create(tex, new Rect(0, 0, width, height), Vector2.zero);
 			
+			if(_captura != null){
+				Destroy(ImgScreenShot.GetComponent<SpriteRenderer>().sprite);
+				Destroy(_captura);
+			}
+			_captura = tex;
 			ImgScreenShot.GetComponent<SpriteRenderer>().sprite = sprite;
 			ImgScreenShot.SetActive(true);
 			Panel.SetActive(true);

@@ -47,6 +47,9 @@ public class GameManager : MonoBehaviour {
 	}
 
 	public static IEnumerator crearIntersticial(){
+		if(interstitial != null){
+			interstitial.Destroy();
+		}
 		interstitial =  new InterstitialAd("ca-app-pub-0000000000000000/1111111111"); // AdMob Interstisial
 		AdRequest request = new AdRequest.Builder().Build();
 		interstitial.LoadAd(request);

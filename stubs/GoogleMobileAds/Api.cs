@@ -40,5 +40,6 @@ namespace GoogleMobileAds.Api
 		public void LoadAd(AdRequest request) { cliente.LoadAd(request); }
 		public bool IsLoaded() { return cliente.IsLoaded(); }
 		public void Show() { cliente.ShowInterstitial(); }
+		public void Destroy() { cliente.DestroyInterstitial(); }
 	}
 }

@@ -18,7 +18,7 @@ namespace UnityEngine
 		public static bool operator ==(Object a, Object b) { return vivo(a) && vivo(b) ? ReferenceEquals(a, b) : vivo(a) == vivo(b); }
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 
-		public static void Destroy(Object o) { Motor.porDestruir.Add((GameObject)o); }
+		public static void Destroy(Object o) { if (o is GameObject) Motor.porDestruir.Add((GameObject)o); else o.destruido = true; }
 		public static Object Instantiate(Object original) { return Motor.copiar((GameObject)original, ((GameObject)original).transform.position); }
 		public static Object Instantiate(Object original, Vector3 posicion, Quaternion rotacion) { return Motor.copiar((GameObject)original, posicion); }
 
