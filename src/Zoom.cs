@@ -64,8 +64,8 @@ public class Zoom : MonoBehaviour {
 				var touch = Input.GetTouch (0);
 				// The two raycasts use layer masks. "Limite" allows dragging and "Modelo" finds
 				// the part that was tapped.
-				RaycastHit2D hitLimite = Physics2D.Raycast (Camera.main.ScreenToWorldPoint((Vector3)touch.position), Vector3.zero, 10, 1 << LayerMask.NameToLayer ("Limite"));
-				RaycastHit2D hitModelo = Physics2D.Raycast (Camera.main.ScreenToWorldPoint((Vector3)touch.position), Vector3.zero, 20, 1 << LayerMask.NameToLayer ("Modelo"));
+				RaycastHit2D hitLimite = Physics2D.Raycast (Camera.main.ScreenToWorldPoint(touch.position), Vector3.zero, 10, 1 << LayerMask.NameToLayer ("Limite"));
+				RaycastHit2D hitModelo = Physics2D.Raycast (Camera.main.ScreenToWorldPoint(touch.position), Vector3.zero, 20, 1 << LayerMask.NameToLayer ("Modelo"));
 				
 				if (hitLimite.collider) {
 					
@@ -73,7 +73,7 @@ public class Zoom : MonoBehaviour {
 
 					if (touch.phase == TouchPhase.Began) {
 						touchId = touch.fingerId;
-						primerTouch = (Vector3)touch.position;
+						primerTouch = touch.position;
 						movible = true;
 					}
 					
@@ -81,7 +81,7 @@ public class Zoom : MonoBehaviour {
 						// Any movement overwrites the finger ID, so when this finger is lifted it
 						// is not taken as a tap.
 						touchId = 5000;
-						touchActual = (Vector3)touch.position;
+						touchActual = touch.position;
 						
 						Vector3 direccion = Camera.main.ScreenToWorldPoint(touchActual) - Camera.main.ScreenToWorldPoint(primerTouch);
 						Vector3 posicionActualModelo = ControladorJuego.instancia.modelo.transform.position;
@@ -95,7 +95,7 @@ public class Zoom : MonoBehaviour {
 
 							// The anchor is reset every frame, so each move applies only the
 							// change since the last frame.
-							primerTouch = (Vector3)touch.position;
+							primerTouch = touch.position;
 						}
 					} else if (touch.phase == TouchPhase.Ended) {
 						movible = false;
