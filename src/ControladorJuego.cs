@@ -52,7 +52,7 @@ public class ControladorJuego : MonoBehaviour {
 
 			Instantiate(Resources.Load("Ads"));
            
-            this.modelo = (GameObject)Instantiate(modelo,new Vector3(20,0,0), Quaternion.identity);
+            this.modelo = (GameObject)Instantiate(modelo,new Vector3(ControladorCamara.POSICION_JUEGO,0,0), Quaternion.identity);
             // The scale is read from the prefab parameter, not the clone. Listo() restores it
             // before capture.
             escalaInicial = modelo.transform.localScale;
@@ -99,7 +99,7 @@ public class ControladorJuego : MonoBehaviour {
 	/// </summary>
 	public void Listo(){
 		BotonListo.SetActive(false);
-		modelo.transform.position = new Vector3(20,0,0);
+		modelo.transform.position = new Vector3(ControladorCamara.POSICION_JUEGO,0,0);
 		modelo.transform.localScale = escalaInicial;
 		StartCoroutine(TakeScreenshot());
 	}
@@ -224,7 +224,7 @@ public void reiniciar(){
 
         if (PlayerPrefs.GetInt("rate") == 0 && !PopupRate.descartar){
             PopupRate.metodo = metodo;
-            Instantiate(Resources.Load("PopupRate"), new Vector3(0+20, 0, 0), Quaternion.identity);
+            Instantiate(Resources.Load("PopupRate"), new Vector3(ControladorCamara.POSICION_JUEGO, 0, 0), Quaternion.identity);
             return true;
         }
         return false;

@@ -32,7 +32,7 @@ public class ControladorPresentacion : MonoBehaviour {
 	void Update () {
 		// Back only quits when no popup has disabled it and the camera is at the first screen,
 		// position 0.
-		if(Input.GetKeyDown(KeyCode.Escape) && GameManager.atrasHabilitado && ControladorCamara.POSICION_ACTUAL == 0){
+		if(Input.GetKeyDown(KeyCode.Escape) && GameManager.atrasHabilitado && ControladorCamara.POSICION_ACTUAL == ControladorCamara.POSICION_PRESENTACION){
 			Application.Quit();
 		}
 	}
