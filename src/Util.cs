@@ -68,15 +68,15 @@ public class Util : MonoBehaviour {
 		go.transform.localScale = new Vector3 (width, height, 1);
 	}
 
-	public void resizePorcentaje(GameObject go, int porecentajeAncho){
+	public void resizePorcentaje(GameObject go, int porcentajeAncho){
 		// Example: 50 gives 0.5, so the width covers half the screen. The Y scale stays as it was.
-		float porcentajeAncho2 = (float)porecentajeAncho/100;		
+		float porcentajeAncho2 = (float)porcentajeAncho/100;		
 		float width = worldScreenWidth * go.transform.localScale.x / go.renderer.bounds.size.x * porcentajeAncho2; 
 		go.transform.localScale = new Vector3 (width, go.transform.localScale.y, 1);
 	}
 
-	public void resizePorcentaje(GameObject go, int porecentajeAncho, int porcentajeAlto){
-		float porcentajeAncho2 = (float)porecentajeAncho/100;
+	public void resizePorcentaje(GameObject go, int porcentajeAncho, int porcentajeAlto){
+		float porcentajeAncho2 = (float)porcentajeAncho/100;
 		float porcentajeAlto2 = (float)porcentajeAlto/100;
 		float width = worldScreenWidth * go.transform.localScale.x / go.renderer.bounds.size.x * porcentajeAncho2; 
 		float height = worldScreenHeight * go.transform.localScale.y / go.renderer.bounds.size.y * porcentajeAlto2;
